@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BackMenu : MonoBehaviour {
+
+	/// <summary>
+	/// Called by name through SendMessage; this only moves the player object to a fixed spot.
+	/// </summary>
+	void click () {
+		GameObject.Find ("Player").transform.position = new Vector3(-36,45,0);
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MoreGames : MonoBehaviour {
+
+	/// <summary>
+	/// Opens an external page in the system browser.
+	/// </summary>
+	void click () {
+		Application.OpenURL("https://games-studio.example/download-links/");
+	}
+}

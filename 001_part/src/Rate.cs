@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Rate : MonoBehaviour {
+
+	/// <summary>
+	/// Opens an external page in the system browser.
+	/// </summary>
+	void click () {
+		Application.OpenURL("https://social.example/game-developer");
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class RemoveAds : MonoBehaviour {
+
+	/// <summary>
+	/// Only moves the player to a fixed position.
+	/// </summary>
+	void click () {
+		GameObject.Find ("Player").transform.position = new Vector3(-30,-17,0);
+	}
+}
