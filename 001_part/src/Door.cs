@@ -8,6 +8,6 @@ public class Door : MonoBehaviour {
 	/// Passes this door's destination to the player, which does the movement.
 	/// </summary>
 	void requestPosition () {
-		GameObject.Find ("Player").GetComponent<PlayerControl> ().getTargetPos(targetPos);
+		GameObject.Find ("Player").GetComponent<PlayerController> ().getTargetPos(targetPos);
 	}
 }

@@ -5,7 +5,7 @@ public class MoreGames : MonoBehaviour {
 	/// <summary>
 	/// Opens an external page in the system browser.
 	/// </summary>
-	void click () {
+	void Click () {
 		Application.OpenURL("https://games-studio.example/download-links/");
 	}
 }

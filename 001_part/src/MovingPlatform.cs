@@ -15,7 +15,7 @@ public class MovingPlatform : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// iTween pairs its keys in order, so the key list must keep those pairs aligned.
-		iTween.MoveTo (gameObject, iTween.Hash("y", 0, "speed" , speed, "looptype", "islocal", true, iTween.LoopType.pingPong)); 				
+		iTween.MoveTo (gameObject, iTween.Hash("y", 0, "speed" , speed, "islocal", true, "looptype", iTween.LoopType.pingPong)); 				
 	}
 
 	void eventStart () {

@@ -18,7 +18,7 @@ public class PlayGame : MonoBehaviour {
 	/// Starts a new eight-hour window on the first play or on a new calendar day; otherwise the
 	/// existing save is kept.
 	/// </summary>
-	void click () {
+	void Click () {
 
 		GameObject.Find ("QuadBlack").SendMessage ("startFade");
 

@@ -5,7 +5,7 @@ public class Rate : MonoBehaviour {
 	/// <summary>
 	/// Opens an external page in the system browser.
 	/// </summary>
-	void click () {
+	void Click () {
 		Application.OpenURL("https://social.example/game-developer");
 	}
 }

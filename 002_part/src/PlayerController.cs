@@ -144,6 +144,9 @@ public class PlayerController : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
+		other.gameObject.SendMessage("hit", SendMessageOptions.DontRequireReceiver);
+		other.gameObject.SendMessage("eventActive", SendMessageOptions.DontRequireReceiver);
+		other.gameObject.SendMessage("teleportTo", SendMessageOptions.DontRequireReceiver);
 		if (other.gameObject.tag == "exit")
 		{
 			// 23 or more collected pieces at an exit returns to scene 0 instead of going to the
@@ -154,20 +157,35 @@ public class PlayerController : MonoBehaviour
 			}
 			else
 			{
-				ativo = false;
-				// Freezes gameplay; the fade ignores timeScale and then calls showNew on the
-				// blackboard, which moves the player to newPos.
-				Time.timeScale = 0;
-				GameObject.Find("blackboard").transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z + 15);
-				iTween.FadeTo(GameObject.Find("blackboard").gameObject, new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "showNew" }, { "ignoretimescale", true } });
-				newPos = ((exit)((GameObject)other.gameObject).GetComponent(typeof(exit))).targetPos;
+				other.gameObject.SendMessage("requestPosition");
 			}
 			return;
 		}
 		if (other.gameObject.tag == "exit2")
 		{
 			// exit2 moves the player at once, with no fade or text.
-			this.gameObject.transform.position = ((exit)((GameObject)other.gameObject).GetComponent(typeof(exit))).targetPos;
+			other.gameObject.SendMessage("requestPositionNow");
 		}
+	}
+
+	public virtual void getTargetPos(Vector2 pos)
+	{
+		ativo = false;
+		// Freezes gameplay; the fade ignores timeScale and then calls showNew on the
+		// blackboard, which moves the player to newPos.
+		Time.timeScale = 0;
+		GameObject.Find("blackboard").transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z + 15);
+		iTween.FadeTo(GameObject.Find("blackboard").gameObject, new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "showNew" }, { "ignoretimescale", true } });
+		newPos = pos;
+	}
+
+	/// <summary>
+	/// The ending: the player stops where it is and neither runs nor falls any more.
+	/// </summary>
+	public virtual void stopFall()
+	{
+		ativo = false;
+		this.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+		this.GetComponent<Rigidbody2D>().isKinematic = true;
 	}
 }
