@@ -10,7 +10,7 @@ public static class Program
 	public static void Main()
 	{
 		Engine.sceneLoaded = level => { Console.WriteLine("level loaded: " + Application.loadedLevelName); Scenes.Load(level); };
-		Scenes.Load("Logo");
+		Engine.sceneLoaded(Application.loadedLevelName);
 		Until(() => Application.loadedLevelName == "Menu");
 
 		Input.mousePosition = GameObject.Find("Play").transform.position;
