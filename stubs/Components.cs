@@ -94,7 +94,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 	}
 
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Impulse }
 
 	public class Rigidbody2D : Component
 	{
@@ -104,10 +104,8 @@ namespace UnityEngine
 
 		public bool isKinematic;
 
-		public void AddForce(Vector2 force, ForceMode2D mode)
-		{
-			velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
-		}
+		/// <summary>An impulse: the force over the mass is added to the velocity.</summary>
+		public void AddForce(Vector2 force, ForceMode2D mode) { velocity += force / mass; }
 	}
 
 	public struct Ray

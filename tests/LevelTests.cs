@@ -8,7 +8,9 @@ public class LevelTests : Host
 {
 	public LevelTests()
 	{
-		Load("Level");
+		Load("Menu");
+		Click(0, 0);
+		Engine.Run(1.1f);
 	}
 
 	static GameObject Layer(string name, int layer) { return Scenes.Make<BoxCollider2D>(name, c => c.gameObject.layer = layer).gameObject; }
