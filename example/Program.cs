@@ -20,25 +20,25 @@ public static class Program
 		Until(() => Application.loadedLevelName == "Level");
 		Engine.Frame();
 		GameObject player = GameObject.Find("Player");
-		player.GetComponent<PlayerController>().feet.OnTriggerEnter2D(GameObject.Find("ground").GetComponent<Collider2D>());
+		PlayerController controller = player.GetComponent<PlayerController>();
+		controller.feet.OnTriggerEnter2D(GameObject.Find("ground").GetComponent<Collider2D>());
 
 		Show("story screen");
-		Press("Space");
+		Press(KeyCode.Space);
 		Engine.Run(2.5f);
 		Show("first line");
-		Press("Space");
-		Engine.Run(2.5f);
-		Engine.Run(1);
+		Press(KeyCode.Space);
+		Engine.Run(3.5f);
 		Show("running, velocity " + player.GetComponent<Rigidbody2D>().velocity);
-		player.GetComponent<PlayerController>().OnTriggerEnter2D(GameObject.Find("blue_1").GetComponent<Collider2D>());
+		controller.OnTriggerEnter2D(GameObject.Find("blue_1").GetComponent<Collider2D>());
 		Engine.Run(0.1f);
 		Console.WriteLine("blue piece touched: HUD shows " + GameObject.Find("t_blue").GetComponent<UnityEngine.UI.Text>().text + ", hub " + GameObject.Find("hub_blue").GetComponent<TextMesh>().text);
-		player.GetComponent<PlayerController>().OnTriggerEnter2D(GameObject.Find("exit_1").GetComponent<Collider2D>());
+		controller.OnTriggerEnter2D(GameObject.Find("exit_1").GetComponent<Collider2D>());
 		Engine.Run(0.5f);
 		Console.WriteLine("exit touched: blackboard alpha " + GameObject.Find("blackboard").GetComponent<Renderer>().material.color.a.ToString("F1") + ", time scale " + Time.timeScale);
 		Engine.Run(1.5f);
 		Show("at black, next line");
-		Press("Space");
+		Press(KeyCode.Space);
 		Engine.Run(2.5f);
 		Show("playing again");
 	}
@@ -48,9 +48,9 @@ public static class Program
 		for (int i = 0; i < 1000 && !done(); i++) Engine.Frame();
 	}
 
-	static void Press(string key)
+	static void Press(KeyCode key)
 	{
-		Input.keys.Add(key == "Space" ? KeyCode.Space : KeyCode.Escape);
+		Input.keys.Add(key);
 		Engine.Frame();
 		Console.WriteLine(key + " pressed");
 	}

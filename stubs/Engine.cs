@@ -33,6 +33,9 @@ namespace UnityEngine
 			time = fixedTime = 0;
 			pendingLevel = -1;
 			Time.timeScale = 1;
+			Input.keys.Clear();
+			Input.mouseDown = false;
+			Input.mousePosition = Input.acceleration = new Vector3(0, 0, 0);
 			PlayerPrefs.DeleteAll();
 			Application.loadedLevel = 0;
 			Application.openedURL = null;
@@ -227,7 +230,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest enabled box collider of an active object that the ray, running along z, passes through.</summary>
+		/// <summary>The nearest box collider of an active object that the ray, running along z, passes through.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			BoxCollider box = Engine.scene.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<BoxCollider>())

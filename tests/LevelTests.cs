@@ -13,8 +13,6 @@ public class LevelTests : Host
 		Engine.Run(1.1f);
 	}
 
-	static GameObject Layer(string name, int layer) { return Scenes.Make<BoxCollider2D>(name, c => c.gameObject.layer = layer).gameObject; }
-
 	static void Play()
 	{
 		Press(KeyCode.Space);
@@ -27,7 +25,7 @@ public class LevelTests : Host
 	public void RunnerRunsJumpsOnlyOnGroundAndIsPushedByLimbs()
 	{
 		Rigidbody2D body = Find("Player").GetComponent<Rigidbody2D>();
-		Collider2D ground = Find("ground").GetComponent<Collider2D>(), wall = Layer("wall", 10).GetComponent<Collider2D>();
+		Collider2D ground = Find("ground").GetComponent<Collider2D>(), wall = Scenes.Make<BoxCollider2D>("wall", c => c.gameObject.layer = 10);
 		Engine.Run(1);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, body.velocity.x);
