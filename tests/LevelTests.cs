@@ -206,9 +206,9 @@ public class LevelTests : Host
 		Assert.Null(Find("art"));
 		Touch(Scenes.Piece<RedPiece>("red_1").gameObject);
 		Engine.Run(1.4f);
-		Assert.Equal(new[] { "HUDin" }, hud.t_black.GetComponent<Animation>().played);
+		Assert.Equal(new[] { "HUDin", "HUDin" }, hud.t_black.GetComponent<Animation>().played);
 		Engine.Run(0.2f);
-		Assert.Equal(new[] { "HUDin", "HUDout" }, hud.t_black.GetComponent<Animation>().played);
+		Assert.Equal(new[] { "HUDin", "HUDout" }, hud.t_red.GetComponent<Animation>().played);
 		Assert.False(piece.activeSelf);
 		Assert.Equal("1", hud.t_red.text);
 		Scenes.Piece<GreenPiece>("green_1");

@@ -125,6 +125,10 @@ public class MenuTests : Host
 		Engine.Run(60);
 		Assert.Equal("LoadMenu", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("year"));
+		Saved(new TimeSpan(8, 10, 0));
+		Scenes.Make<Clock>("Clock", c => c.gameObject.AddComponent<TextMesh>());
+		Engine.Run(1.1f);
+		Assert.Equal(0, PlayerPrefs.GetInt("year"));
 	}
 
 	[Fact]

@@ -38,8 +38,7 @@ public class Clock : MonoBehaviour {
 
 		TimeSpan difference = newDate - lastDate;
 
-		// Only the Hours and Minutes parts are used, so days are dropped. For example, 1h 15m
-		// elapsed shows "6*44".
+		// The display uses the Hours and Minutes parts. For example, 1h 15m elapsed shows "6*44".
 		string h = (7 - difference.Hours).ToString();
 		minute = 59 - difference.Minutes;
 		
@@ -49,9 +48,8 @@ public class Clock : MonoBehaviour {
 			m = minute.ToString();
 		}
 		
-		// Both parts must reach zero. With 7h 59m elapsed, this gives 0 and 0, so save data is
-		// wiped and the menu loads.
-		if (7 - difference.Hours <= 0 && 59 - difference.Minutes <= 0) {
+		// From 7h 59m elapsed on, days included, save data is wiped and the menu loads.
+		if (difference.TotalMinutes >= 7 * 60 + 59) {
 			PlayerPrefs.DeleteAll();
 			Application.LoadLevel("LoadMenu");
 		}

@@ -27,8 +27,7 @@ public class GravityCube : MonoBehaviour {
 	}
 
 	void gravityShiftLeft(){
-		gravity = new Vector3 (-1,0,0);
-		GetComponent<Rigidbody> ().velocity = gravity;
+		GetComponent<Rigidbody> ().velocity = new Vector3 (-1,0,0);
 		Invoke ("gravityShift", 3f);
 	}
 }

@@ -19,7 +19,7 @@ public class HUD : MonoBehaviour {
 	private int blueCount, greenCount, redCount, yellowCount;
 	private bool blueOut, greenOut, redOut, yellowOut;
 	/// <summary>
-	/// This stops the "in" animation from replaying while the pop-up is already visible.
+	/// Set while the pop-up is visible; the colour flags stop each "in" animation from replaying.
 	/// </summary>
 	private bool hudOnScreen;
 
@@ -49,7 +49,7 @@ public class HUD : MonoBehaviour {
 		// after the last one.
 		CancelInvoke ();
 
-		if(!hudOnScreen){
+		if(!blueOut){
 			t_blue.gameObject.GetComponent<Animation>().Play ("HUDin");
 			t_black.gameObject.GetComponent<Animation>().Play ("HUDin");
 			blueOut = true;
@@ -81,7 +81,7 @@ public class HUD : MonoBehaviour {
 	public void addGreen () {
 		CancelInvoke ();
 
-		if(!hudOnScreen){
+		if(!greenOut){
 			t_green.gameObject.GetComponent<Animation>().Play ("HUDin");
 			t_black.gameObject.GetComponent<Animation>().Play ("HUDin");
 			greenOut = true;
@@ -109,7 +109,7 @@ public class HUD : MonoBehaviour {
 	public void addRed () {
 		CancelInvoke ();
 
-		if(!hudOnScreen){
+		if(!redOut){
 			t_red.gameObject.GetComponent<Animation>().Play ("HUDin");
 			t_black.gameObject.GetComponent<Animation>().Play ("HUDin");
 			redOut = true;
@@ -137,7 +137,7 @@ public class HUD : MonoBehaviour {
 	public void addYellow () {
 		CancelInvoke ();
 
-		if(!hudOnScreen){
+		if(!yellowOut){
 			t_yellow.gameObject.GetComponent<Animation>().Play ("HUDin");
 			t_black.gameObject.GetComponent<Animation>().Play ("HUDin");
 			yellowOut = true;

@@ -35,8 +35,8 @@ public class button : MonoBehaviour
 				hit.transform.gameObject.SendMessage("Click");
 			}
 		}
-		// GetKey fires every frame the key is held, so Click repeats while it is down.
-		if (Input.GetKey(KeyCode.Space) || Input.GetKey(KeyCode.KeypadEnter))
+		// GetKeyDown fires once per press, so holding the key sends Click only once.
+		if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.KeypadEnter))
 		{
 			GameObject.Find("whiteboard").gameObject.SendMessage("Click");
 		}
