@@ -96,8 +96,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, null, options); }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }

@@ -38,7 +38,7 @@ public class PlayerController : MonoBehaviour
 		constantVelocity = new Vector2(340, 0);
 		airVelocity = new Vector2(300, 0);
 		jumpSpeed = 450;
-		feet = (bodyController)feet.GetComponent(typeof(bodyController));
+		feet = feet.GetComponent<bodyController>();
 	}
 
 	public virtual void WakeUp()
@@ -98,16 +98,14 @@ public class PlayerController : MonoBehaviour
 		{
 			if (feet.grounded)
 			{
-				float xxx = constantVelocity.x * Time.deltaTime;
 				Vector2 vel = this.GetComponent<Rigidbody2D>().velocity;
-				vel.x = xxx;
+				vel.x = constantVelocity.x * Time.deltaTime;
 				this.GetComponent<Rigidbody2D>().velocity = vel;
 			}
 			else
 			{
-				float yyy = airVelocity.x * Time.deltaTime;
 				Vector2 velA = this.GetComponent<Rigidbody2D>().velocity;
-				velA.x = yyy;
+				velA.x = airVelocity.x * Time.deltaTime;
 				this.GetComponent<Rigidbody2D>().velocity = velA;
 				// Extra downward push only once the rise has slowed below 2, so jumps keep their
 				// peak but fall faster.
@@ -175,7 +173,7 @@ public class PlayerController : MonoBehaviour
 		// blackboard, which moves the player to newPos.
 		Time.timeScale = 0;
 		GameObject.Find("blackboard").transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z + 15);
-		iTween.FadeTo(GameObject.Find("blackboard").gameObject, new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "showNew" }, { "ignoretimescale", true } });
+		iTween.FadeTo(GameObject.Find("blackboard"), new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "showNew" }, { "ignoretimescale", true } });
 		newPos = pos;
 	}
 

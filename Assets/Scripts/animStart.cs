@@ -4,11 +4,6 @@ using UnityEngine;
 [Serializable]
 public class animStart : MonoBehaviour
 {
-	public animStart()
-	{
-
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class armController : MonoBehaviour
 {
-	public armController()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -27,7 +23,7 @@ public class armController : MonoBehaviour
 		// cannot count twice.
 		if (other.gameObject.tag == "piece")
 		{
-			((PlayerController)((GameObject)this.transform.parent.gameObject).GetComponent(typeof(PlayerController))).cont = ((PlayerController)((GameObject)this.transform.parent.gameObject).GetComponent(typeof(PlayerController))).cont + 1;
+			this.transform.parent.GetComponent<PlayerController>().cont++;
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 	}

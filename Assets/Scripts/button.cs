@@ -38,7 +38,7 @@ public class button : MonoBehaviour
 		// GetKeyDown fires once per press, so holding the key sends Click only once.
 		if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.KeypadEnter))
 		{
-			GameObject.Find("whiteboard").gameObject.SendMessage("Click");
+			GameObject.Find("whiteboard").SendMessage("Click");
 		}
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class legController : MonoBehaviour
 {
-	public legController()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -30,7 +26,7 @@ public class legController : MonoBehaviour
 		// Same piece pickup as the arms, so either limb can collect.
 		if (other.gameObject.tag == "piece")
 		{
-			((PlayerController)((GameObject)this.transform.parent.gameObject).GetComponent(typeof(PlayerController))).cont = ((PlayerController)((GameObject)this.transform.parent.gameObject).GetComponent(typeof(PlayerController))).cont + 1;
+			this.transform.parent.GetComponent<PlayerController>().cont++;
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 	}

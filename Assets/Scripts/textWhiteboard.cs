@@ -23,7 +23,7 @@ public class textWhiteboard : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		textToDisplay = (TextMesh)textObject.GetComponent(typeof(TextMesh));
+		textToDisplay = textObject.GetComponent<TextMesh>();
 		changeBack = false;
 	}
 
@@ -188,10 +188,9 @@ public class textWhiteboard : MonoBehaviour
 	{
 		// Hides the HUD and parks the text container at z -500 so it can glide in.
 		hud.SetActive(false);
-		int x1 = -500;
-		Vector3 pos1 = textC.gameObject.transform.position;
-		pos1.z = x1;
-		textC.gameObject.transform.position = pos1;
+		Vector3 textPos = textC.transform.position;
+		textPos.z = -500;
+		textC.transform.position = textPos;
 		// Wraps to the first line after the last: once textID reaches 67 it goes back to 0.
 		if (textID == texts.Length)
 		{
@@ -200,12 +199,11 @@ public class textWhiteboard : MonoBehaviour
 		// Pauses play; every tween here ignores timeScale so the screen still animates.
 		Time.timeScale = 0;
 		GameObject.Find("Player").SendMessage("wait", SendMessageOptions.DontRequireReceiver);
-		int x2 = -103;
-		Vector3 pos2 = this.gameObject.transform.position;
-		pos2.x = x2;
-		this.gameObject.transform.position = pos2;
+		Vector3 pos = this.gameObject.transform.position;
+		pos.x = -103;
+		this.gameObject.transform.position = pos;
 		// Fades the black overlay off to reveal the text.
-		iTween.FadeTo(this.blackboard.gameObject, new Hashtable() { { "a", 0 }, { "time", 1 }, { "ignoretimescale", true } });
+		iTween.FadeTo(this.blackboard, new Hashtable() { { "a", 0 }, { "time", 1 }, { "ignoretimescale", true } });
 		textToDisplay.text = texts[textID];
 		// The saved index is the next line to show, so a restart continues after the one just
 		// read.
@@ -218,7 +216,7 @@ public class textWhiteboard : MonoBehaviour
 			changeBack = false;
 		}
 		// Text drifts from z -500 to -5 over 3 seconds.
-		iTween.MoveTo(textC.gameObject, new Hashtable() { { "z", -5 }, { "time", 3 }, { "ignoretimescale", true }, { "easetype", "linear" }, { "islocal", true } });
+		iTween.MoveTo(textC, new Hashtable() { { "z", -5 }, { "time", 3 }, { "ignoretimescale", true }, { "easetype", "linear" }, { "islocal", true } });
 	}
 
 	public virtual void allowBackChange()
@@ -229,6 +227,6 @@ public class textWhiteboard : MonoBehaviour
 	public virtual void Click()
 	{
 		// Fades to black; blackboard.FadeBlack then hides this board and resumes play.
-		iTween.FadeTo(this.blackboard.gameObject, new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "FadeBlack" }, { "ignoretimescale", true } });
+		iTween.FadeTo(this.blackboard, new Hashtable() { { "a", 1 }, { "time", 1 }, { "OnComplete", "FadeBlack" }, { "ignoretimescale", true } });
 	}
 }
