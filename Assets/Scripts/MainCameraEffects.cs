@@ -24,11 +24,11 @@ public class MainCameraEffects : MonoBehaviour {
 	/// </summary>
 	void applyRandomEffect () {
 
-		int x = Random.Range(0,12);
+		int effect = Random.Range(0,12);
 
 		countEffect ++;
 
-		switch (x) {
+		switch (effect) {
 			case 0:
 				randomFOV();
 				break;		
@@ -77,9 +77,7 @@ public class MainCameraEffects : MonoBehaviour {
 
 		// After 12 effects, each later call has a 3-in-10 chance of sending changeCam.
 		if (countEffect >= 12) {
-			int y = Random.Range(0, 10);
-
-			if (y < 3) {
+			if (Random.Range(0, 10) < 3) {
 				gameObject.SendMessage ("changeCam");
 			}
 		}
@@ -94,19 +92,16 @@ public class MainCameraEffects : MonoBehaviour {
 
 	void randomFOV () {
 		// The integer Range excludes the upper bound, so the FOV is 14 to 29.
-		int z = Random.Range(14,30);
-		Camera.main.fieldOfView = z;
+		Camera.main.fieldOfView = Random.Range(14,30);
 		}
 
 	void heavyCameraShift () {
-		int x = Random.Range(0,360);
-		Camera.main.transform.rotation = Quaternion.Euler(0,0,x);
+		Camera.main.transform.rotation = Quaternion.Euler(0,0,Random.Range(0,360));
 		}
 
 	void lightCameraShift () {
 		// The result is -5 to 4, because the upper bound is excluded.
-		int x = Random.Range(-5,5);
-		Camera.main.transform.rotation = Quaternion.Euler(0,0,x);
+		Camera.main.transform.rotation = Quaternion.Euler(0,0,Random.Range(-5,5));
 		}
 
 	void toggleOffCamera () {
