@@ -163,7 +163,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// <summary>The build order of the scenes, as ../shared/JOBS.md gives it.</summary>
+		/// <summary>The build order of the scenes, for LoadLevel by number and loadedLevel.</summary>
 		public static readonly string[] levels = { "Logo", "Menu", "Level", "LoadMenu" };
 
 		public static int loadedLevel;

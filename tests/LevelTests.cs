@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 16 and 18: the level, with contacts delivered as Unity's physics would.</summary>
+/// <summary>The level, with contacts delivered as Unity's physics would.</summary>
 public class LevelTests : Host
 {
 	public LevelTests()

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7: the logo, the loader, the menu, Play, the clock and pause.</summary>
+/// <summary>The logo, the loader, the menu, Play, the clock and pause.</summary>
 public class MenuTests : Host
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 and 19: moving platforms and scenery.</summary>
+/// <summary>Moving platforms and scenery.</summary>
 public class SceneryTests : Host
 {
 	static T Under<T>(string name, Vector3 local) where T : Component, new()
